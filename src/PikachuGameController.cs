@@ -97,14 +97,14 @@ public class PikachuGameController : PikachuGameControllerBase {
     }
 
     /// <summary>
-    /// Grants one extra heart per level. The index is not bounded, so calling this on the last of
-    /// the ten levels throws.
+    /// Grants one extra heart per level. After the last of the ten levels the game goes on at the
+    /// last level's settings.
     /// </summary>
     public override void NextLevel(PikachuGameViewModel pikachuGame) {
         base.NextLevel(pikachuGame);
         pikachuGame.LevelIndex++;
         pikachuGame.Heart++;
-        pikachuGame.CurrentLevel = Configs.CLASSIC_LEVELS[pikachuGame.LevelIndex];
+        pikachuGame.CurrentLevel = Configs.CLASSIC_LEVELS[System.Math.Min(pikachuGame.LevelIndex, Configs.CLASSIC_LEVELS.Length - 1)];
         StartCurrentLevel(pikachuGame);
     }
 
