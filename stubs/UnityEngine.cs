@@ -193,7 +193,7 @@ namespace UnityEngine
 
 		public override string ToString()
 		{
-			return string.Format("({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
+			return string.Format("({0:0.##}, {1:0.##}, {2:0.##})", x, y, z);
 		}
 	}
 
@@ -639,6 +639,10 @@ namespace UnityEngine
 			unstarted.Clear();
 			tickers.Clear();
 			Input.keysDown.Clear();
+			Input.mousePosition = new Vector3();
+			Application.QuitRequested = false;
+			Application.OpenedUrls.Clear();
+			GL.LastVertices = null;
 			Milliseconds = 0;
 		}
 
