@@ -178,9 +178,13 @@ public class PlayScene
 		                                      && view.transform.localPosition.y == Commons.GetPositionAnimalY(row));
 	}
 
+	/// <summary>
+	/// The tile views on top, one a cell: a new board is drawn over the old tiles still flipping away.
+	/// </summary>
 	public IEnumerable<AnimalView> Tiles()
 	{
-		return Host.Objects.Select(o => o.GetComponent<AnimalView>()).Where(view => view != null);
+		return Host.Objects.Select(o => o.GetComponent<AnimalView>()).Where(view => view != null)
+		           .GroupBy(view => view.transform.localPosition.ToString()).Select(cell => cell.Last());
 	}
 
 	/// <summary>

@@ -23,13 +23,7 @@ public class P<T> : IObservable<T>
 
 	public P(ViewModel owner, string propertyName)
 	{
-		Owner = owner;
-		PropertyName = propertyName;
 	}
-
-	public ViewModel Owner { get; private set; }
-
-	public string PropertyName { get; private set; }
 
 	public T Value
 	{
@@ -160,17 +154,12 @@ public abstract class ViewModel
 
 	public ViewModel(Controller controller, bool initialize = true) : this()
 	{
-		Controller = controller;
 		WireCommands(controller);
 		if (initialize)
 		{
 			controller.Initialize(this);
 		}
 	}
-
-	public Controller Controller { get; set; }
-
-	public string Identifier { get; set; }
 
 	public virtual void Bind()
 	{
@@ -269,7 +258,6 @@ public class GameContainer
 
 	public void RegisterViewModel(ViewModel viewModel, string name)
 	{
-		viewModel.Identifier = name;
 		_ViewModels[name] = viewModel;
 	}
 
@@ -370,13 +358,11 @@ public class SceneManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A view model with its commands wired, not yet initialized, registered under the name.
+	/// A view model with its commands wired, not yet initialized; Setup registers it under the name.
 	/// </summary>
 	public T CreateInstanceViewModel<T>(Controller controller, string name) where T : ViewModel
 	{
-		T viewModel = (T)Activator.CreateInstance(typeof(T), controller, false);
-		viewModel.Identifier = name;
-		return viewModel;
+		return (T)Activator.CreateInstance(typeof(T), controller, false);
 	}
 }
 
