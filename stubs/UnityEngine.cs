@@ -463,11 +463,8 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public int PassSet = -1;
-
 		public bool SetPass(int pass)
 		{
-			PassSet = pass;
 			return true;
 		}
 	}
@@ -481,8 +478,6 @@ namespace UnityEngine
 
 		private static List<Vector3> _Vertices;
 
-		public static int MatrixDepth;
-		public static bool Ortho;
 		public static Color CurrentColor;
 		public static int LastMode;
 		public static Color LastColor;
@@ -490,18 +485,14 @@ namespace UnityEngine
 
 		public static void PushMatrix()
 		{
-			MatrixDepth++;
 		}
 
 		public static void PopMatrix()
 		{
-			MatrixDepth--;
-			Ortho = false;
 		}
 
 		public static void LoadOrtho()
 		{
-			Ortho = true;
 		}
 
 		public static void Begin(int mode)
