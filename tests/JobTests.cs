@@ -240,6 +240,7 @@ public class JobTests : SceneTest
 		Assert.Equal("WelcomePopup", Popup());
 		Assert.Equal(GameState.NotStarted, Game.GameState);
 		Scene.Input("pause");
+		Assert.Equal("WelcomePopup", Popup());
 
 		Scene.Input("play");
 		Scene.Input("pause");
