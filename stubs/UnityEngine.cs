@@ -38,10 +38,7 @@ namespace UnityEngine
 				Host.Call(component, "OnDestroy");
 				component.destroyed = true;
 			}
-			if (gameObject.transform.parent != null)
-			{
-				gameObject.transform.parent = null;
-			}
+			gameObject.transform.parent = null;
 		}
 
 		public static implicit operator bool(Object obj)

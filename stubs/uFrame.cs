@@ -5,7 +5,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -430,7 +429,7 @@ public abstract class ViewBase : MonoBehaviour
 
 	public IDisposable BindProperty<T>(P<T> property, Action<T> changed)
 	{
-		return property.Subscribe(new Observer<T>(changed));
+		return UniRx.Observable.Subscribe(property, changed);
 	}
 
 	public IDisposable BindCommandExecuted(ICommand command, Action executed)
@@ -484,29 +483,6 @@ public abstract class ViewBase : MonoBehaviour
 		view._IsBound = true;
 		view.Bind();
 		return view;
-	}
-
-	private class Observer<T> : IObserver<T>
-	{
-		private readonly Action<T> _Next;
-
-		public Observer(Action<T> next)
-		{
-			_Next = next;
-		}
-
-		public void OnNext(T value)
-		{
-			_Next(value);
-		}
-
-		public void OnError(Exception error)
-		{
-		}
-
-		public void OnCompleted()
-		{
-		}
 	}
 }
 
