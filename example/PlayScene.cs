@@ -147,7 +147,7 @@ public class PlayScene
 		switch (words.Length == 0 ? "" : words[0])
 		{
 			case "play": Game.ExecuteNewGame(); break;
-			case "tap": TileAt(int.Parse(words[1]), int.Parse(words[2])).ExecuteCheck(); break;
+			case "tap": TileAt(int.Parse(words[1]), int.Parse(words[2]))?.ExecuteCheck(); break;
 			case "shuffle": Board.ExecuteShuffle(); break;
 			case "pause": PauseButton.OnClicked(); break;
 			case "resume": Game.ExecuteResume(); break;

@@ -16,7 +16,14 @@ public static class Program
 		while (!Application.QuitRequested && (line = Console.ReadLine()) != null)
 		{
 			Console.WriteLine("> " + line);
-			scene.Input(line);
+			try
+			{
+				scene.Input(line);
+			}
+			catch (ArgumentException e)
+			{
+				Console.Error.WriteLine(e.Message);
+			}
 			Console.Write(scene.Screen());
 		}
 		scene.Close();
