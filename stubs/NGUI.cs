@@ -7,14 +7,12 @@ public class UISprite : MonoBehaviour
 	public string spriteName;
 	public int width;
 	public int height;
-	public int ChangeCount;
 
 	/// <summary>
-	/// Asks for a redraw: counted, since there is no renderer.
+	/// Asks for a redraw; there is no renderer.
 	/// </summary>
 	public void MarkAsChanged()
 	{
-		ChangeCount++;
 	}
 }
 

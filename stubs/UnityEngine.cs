@@ -474,9 +474,8 @@ namespace UnityEngine
 		public const int LINES = 1;
 
 		private static List<Vector3> _Vertices;
+		private static Color _Color;
 
-		public static Color CurrentColor;
-		public static int LastMode;
 		public static Color LastColor;
 		public static Vector3[] LastVertices;
 
@@ -494,13 +493,12 @@ namespace UnityEngine
 
 		public static void Begin(int mode)
 		{
-			LastMode = mode;
 			_Vertices = new List<Vector3>();
 		}
 
 		public static void Color(Color color)
 		{
-			CurrentColor = color;
+			_Color = color;
 		}
 
 		public static void Vertex(Vector3 vertex)
@@ -510,7 +508,7 @@ namespace UnityEngine
 
 		public static void End()
 		{
-			LastColor = CurrentColor;
+			LastColor = _Color;
 			LastVertices = _Vertices.ToArray();
 		}
 	}
