@@ -27,7 +27,7 @@ public class AnimalView : AnimalViewViewBase
 
 		if (isChecked)
 		{
-			AudioController.PlayMusic("Clicker");
+			AudioController.Play("Clicker");
 		}
 	}
 

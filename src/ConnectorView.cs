@@ -30,11 +30,15 @@ public class ConnectorView : ConnectorViewViewBase
 	{
 		base.MatchWayChanged(way);
 
-		// Cancels a pending hide from the previous match, so it cannot blank the lines just drawn.
+		// Cancels a pending hide from the previous match, so it cannot blank the lines just drawn,
+		// and hides the previous lines now, so none that this way does not use stays up.
 		if (this.HideLinesDisposable != null)
 		{
 			this.HideLinesDisposable.Dispose();
 			this.HideLinesDisposable = null;
+			this.Line1.gameObject.SetActive(false);
+			this.Line2.gameObject.SetActive(false);
+			this.Line3.gameObject.SetActive(false);
 		}
 
 		// A null or empty way only hides the lines, but the hide timer below still starts.

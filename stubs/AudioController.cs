@@ -18,6 +18,11 @@ public static class AudioController
 		}
 	}
 
+	public static void Play(string audioID)
+	{
+		Requested.Add(audioID);
+	}
+
 	public static void StopMusic(float fadeOut)
 	{
 		LastFadeOut = fadeOut;
