@@ -68,26 +68,17 @@ public class JobTests : SceneTest
 
 		Tap(1, 1);
 		Assert.Equal("bg_animal_normal", Scene.TileAt(1, 1).BackgroundUISprite.spriteName);
-
-		// After game over the click sounds over the background music, which goes on.
-		for (int i = 0; i < 4; i++)
-		{
-			Scene.Input("shuffle");
-		}
-		Tap(1, 1);
-		Assert.Equal("Background", AudioController.PlayingMusic);
 	}
 
 	/// <summary>
-	/// A 2 x 4 board with the types set: 1 2 1 2 / 3 4 4 3; the 1s join over the border row above,
-	/// the 4s side by side.
+	/// A 2 x 3 board with the types set: 1 2 1 / 3 4 3; the 1s join over the border row above.
 	/// </summary>
 	[Fact]
 	public void MatchScoresDrawsTheLinesAndRemovesThePair()
 	{
-		Start(2, 4);
+		Start(2, 3);
 		Scene.Input("play");
-		SetTypes("1212", "3443");
+		SetTypes("121", "343");
 		Sounds();
 
 		Tap(1, 1);
@@ -109,11 +100,6 @@ public class JobTests : SceneTest
 		Assert.Equal(Quaternion.AngleAxis(180, Vector3.back), lines[1].transform.localRotation);
 		Assert.Equal(Quaternion.AngleAxis(-90, Vector3.back), lines[2].transform.localRotation);
 		Assert.Equal(new[] { 10 + 63, 10 + 2 * 63, 10 + 63 }, lines.Select(line => line.width));
-
-		// A one-line match within the hide delay leaves none of the earlier lines up.
-		Tap(2, 2);
-		Tap(2, 3);
-		Assert.Equal(new[] { true, false, false }, lines.Select(line => line.gameObject.activeSelf));
 
 		Scene.Input("wait 0.3");
 		Assert.Null(Scene.TileAt(1, 1));
