@@ -1,7 +1,5 @@
-using FairyUi;
 using UnityEngine;
 using UnityEngine.UI;
-using UFUnityBinding.Extensions;
 
 
 public class AdmobViewViewBase : PikachuGameViewBase

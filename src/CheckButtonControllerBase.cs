@@ -1,6 +1,3 @@
-using Mad.MVC;
-using Mad.PropertyUtility;
-using Mad.Utilities;
 using UnityEngine;
 
 /// <summary>

@@ -1,6 +1,3 @@
-using Mad.Collections;
-using Mad.MVC;
-using Mad.Utilities;
 using UnityEngine;
 
 /// <summary>

@@ -1,20 +1,4 @@
-// Stand-in for Mad Level Manager: the game imports its namespaces and uses no type of them.
+// Stand-in for Mad Level Manager: the game imports its namespace and uses no type of it.
 namespace MadLevelManager
-{
-}
-
-namespace Mad.MVC
-{
-}
-
-namespace Mad.PropertyUtility
-{
-}
-
-namespace Mad.Utilities
-{
-}
-
-namespace Mad.Collections
 {
 }

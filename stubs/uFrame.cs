@@ -612,16 +612,13 @@ public class UFRequireInstanceMethodAttribute : Attribute
 	}
 }
 
-namespace UFUnityBinding.Extensions
+public static class ViewBindings
 {
-	public static class ViewBindings
+	/// <summary>
+	/// The property only reports changes, so onlyWhenChanged holds either way.
+	/// </summary>
+	public static IDisposable BindProperty<T>(ViewBase view, P<T> property, Action<T> changed, bool onlyWhenChanged)
 	{
-		/// <summary>
-		/// The property only reports changes, so onlyWhenChanged holds either way.
-		/// </summary>
-		public static IDisposable BindProperty<T>(ViewBase view, P<T> property, Action<T> changed, bool onlyWhenChanged)
-		{
-			return view.BindProperty(property, changed);
-		}
+		return view.BindProperty(property, changed);
 	}
 }
