@@ -11,8 +11,7 @@ public class AnimalViewModelBase : ViewModel
 {
 	#region Constructors and Destructors
 
-	public AnimalViewModelBase(AnimalControllerBase controller, bool initialize = true) : base((Controller) controller,
-	                                                                                           initialize) {}
+	public AnimalViewModelBase(AnimalControllerBase controller, bool initialize = true) : base(controller, initialize) {}
 
 	public AnimalViewModelBase() {}
 

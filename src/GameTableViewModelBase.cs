@@ -10,8 +10,7 @@ public class GameTableViewModelBase : ViewModel
 {
 	#region Constructors and Destructors
 
-	public GameTableViewModelBase(GameTableControllerBase controller, bool initialize = true) : base((Controller) controller,
-	                                                                                                 initialize) {}
+	public GameTableViewModelBase(GameTableControllerBase controller, bool initialize = true) : base(controller, initialize) {}
 
 	public GameTableViewModelBase() {}
 
