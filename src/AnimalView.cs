@@ -56,12 +56,12 @@ public class AnimalView : AnimalViewViewBase
 		// before the connector lines are hidden by the same timer.
 		if (!isAlive)
 		{
-			LTDescr pieFill = LeanTween.rotate(
+			LTDescr flip = LeanTween.rotate(
 				gameObject,
 				new Vector3(0, 90, 0),
 				(Configs.MILLISECONDS_DESTROY_ANIMAL - 100) / 1000.0f);
 
-			pieFill.setOnComplete( (object _) => {
+			flip.setOnComplete( (object _) => {
 					Destroy(gameObject);
 				});
 		}

@@ -124,13 +124,13 @@ public class AnimalViewModel : AnimalViewModelBase {
     }
 
     /// <summary>
-    /// The controller is cast to AnimalControllerBase; any other controller type leaves c null and
-    /// fails when the commands are built.
+    /// The controller is cast to AnimalControllerBase; any other controller type leaves
+    /// animalController null and fails when the commands are built.
     /// </summary>
     protected override void WireCommands(Controller controller) {
-        AnimalControllerBase c = controller as AnimalControllerBase;
-        Destroy = new CommandWithSender<AnimalViewModel>(this, c.Destroy);
-        Check = new CommandWithSender<AnimalViewModel>(this, c.Check);
+        AnimalControllerBase animalController = controller as AnimalControllerBase;
+        Destroy = new CommandWithSender<AnimalViewModel>(this, animalController.Destroy);
+        Check = new CommandWithSender<AnimalViewModel>(this, animalController.Check);
     }
 
     /// <summary>

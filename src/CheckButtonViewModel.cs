@@ -34,8 +34,8 @@ public class CheckButtonViewModel : CheckButtonViewModelBase
 
 	protected override void WireCommands(Controller controller)
 	{
-		CheckButtonControllerBase __castController = controller as CheckButtonControllerBase;
-		this.Toggle = new CommandWithSender<CheckButtonViewModel>(this, __castController.Toggle);
+		CheckButtonControllerBase checkButtonController = controller as CheckButtonControllerBase;
+		this.Toggle = new CommandWithSender<CheckButtonViewModel>(this, checkButtonController.Toggle);
 	}
 
 	public override void Write(ISerializerStream stream)

@@ -128,11 +128,11 @@ public class GameTableViewModel : GameTableViewModelBase {
     }
 
     protected override void WireCommands(Controller controller) {
-        GameTableControllerBase c = controller as GameTableControllerBase;
-        CheckAnimal = new CommandWithSenderAndArgument<GameTableViewModel, AnimalViewModel>(this, c.CheckAnimal);
-        Generate = new CommandWithSenderAndArgument<GameTableViewModel, PikachuLevel>(this, c.Generate);
-        Clean = new CommandWithSender<GameTableViewModel>(this, c.Clean);
-        Shuffle = new CommandWithSender<GameTableViewModel>(this, c.Shuffle);
+        GameTableControllerBase gameTableController = controller as GameTableControllerBase;
+        CheckAnimal = new CommandWithSenderAndArgument<GameTableViewModel, AnimalViewModel>(this, gameTableController.CheckAnimal);
+        Generate = new CommandWithSenderAndArgument<GameTableViewModel, PikachuLevel>(this, gameTableController.Generate);
+        Clean = new CommandWithSender<GameTableViewModel>(this, gameTableController.Clean);
+        Shuffle = new CommandWithSender<GameTableViewModel>(this, gameTableController.Shuffle);
     }
 
     /// <summary>

@@ -227,14 +227,14 @@ public class PikachuGameViewModel : PikachuGameViewModelBase
 	/// </summary>
 	protected override void WireCommands(Controller controller)
 	{
-		PikachuGameControllerBase __castController = controller as PikachuGameControllerBase;
-		this.NewGame = new CommandWithSender<PikachuGameViewModel>(this, __castController.NewGame);
-		this.GameOver = new CommandWithSender<PikachuGameViewModel>(this, __castController.GameOver);
-		this.ShowPopup = new CommandWithSenderAndArgument<PikachuGameViewModel, PopupState>(this, __castController.ShowPopup);
-		this.QuitGame = new CommandWithSender<PikachuGameViewModel>(this, __castController.QuitGame);
-		this.NextLevel = new CommandWithSender<PikachuGameViewModel>(this, __castController.NextLevel);
-		this.Pause = new CommandWithSender<PikachuGameViewModel>(this, __castController.Pause);
-		this.Resume = new CommandWithSender<PikachuGameViewModel>(this, __castController.Resume);
+		PikachuGameControllerBase pikachuGameController = controller as PikachuGameControllerBase;
+		this.NewGame = new CommandWithSender<PikachuGameViewModel>(this, pikachuGameController.NewGame);
+		this.GameOver = new CommandWithSender<PikachuGameViewModel>(this, pikachuGameController.GameOver);
+		this.ShowPopup = new CommandWithSenderAndArgument<PikachuGameViewModel, PopupState>(this, pikachuGameController.ShowPopup);
+		this.QuitGame = new CommandWithSender<PikachuGameViewModel>(this, pikachuGameController.QuitGame);
+		this.NextLevel = new CommandWithSender<PikachuGameViewModel>(this, pikachuGameController.NextLevel);
+		this.Pause = new CommandWithSender<PikachuGameViewModel>(this, pikachuGameController.Pause);
+		this.Resume = new CommandWithSender<PikachuGameViewModel>(this, pikachuGameController.Resume);
 	}
 
 	/// <summary>
